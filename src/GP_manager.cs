@@ -635,6 +635,8 @@ public class GP_manager : MonoBehaviour
 
         PlayerPref.TotalEnemy = info.TotalKillInMission[x - 1];
         Debug.Log("Totalkillenmies==  " + PlayerPref.TotalEnemy);
+        // The complete screen froze time, and Time.timeScale persists across scene loads.
+        Time.timeScale = 1f;
         // Loads build index x, so mission N's scene must sit at build index N.
         Application.LoadLevel(x);
         PlayerPref.IsComeFromMenu = true;
