@@ -5,7 +5,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    private Hashtable args;
+    private float from, to, time;
+    private string onupdate, oncomplete;
     private double elapsed;
 
     public static Hashtable Hash(params object[] args)
@@ -20,17 +21,21 @@ public class iTween : MonoBehaviour
     /// "onupdate" with the value to the target every frame and "oncomplete" once at the end.</summary>
     public static void ValueTo(GameObject target, Hashtable args)
     {
-        target.AddComponent<iTween>().args = args;
+        iTween tween = target.AddComponent<iTween>();
+        tween.from = Convert.ToSingle(args["from"]);
+        tween.to = Convert.ToSingle(args["to"]);
+        tween.time = Convert.ToSingle(args["time"]);
+        tween.onupdate = (string)args["onupdate"];
+        tween.oncomplete = (string)args["oncomplete"];
     }
 
     private void Update()
     {
-        float from = Convert.ToSingle(args["from"]), to = Convert.ToSingle(args["to"]), time = Convert.ToSingle(args["time"]);
         elapsed = Math.Min(elapsed + Time.deltaTime, time);
-        gameObject.SendMessage((string)args["onupdate"], from + (to - from) * (float)(elapsed / time));
+        gameObject.SendMessage(onupdate, from + (to - from) * (float)(elapsed / time));
         if (elapsed < time)
             return;
-        gameObject.SendMessage((string)args["oncomplete"]);
+        gameObject.SendMessage(oncomplete);
         Destroy(this);
     }
 }
