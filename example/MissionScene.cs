@@ -117,5 +117,6 @@ public static class MissionScene
         return part;
     }
 
-    private static GameObject Find(string name) => EngineHost.objects.Find(o => o.name == name);
+    /// <summary>The first object of the scene with that name, active or not.</summary>
+    public static GameObject Find(string name) => EngineHost.objects.Find(o => o.name == name);
 }

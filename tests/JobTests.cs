@@ -29,7 +29,7 @@ public class JobTests
     }
 
     private static void Run(double seconds) => EngineHost.Run(seconds);
-    private static GameObject Part(string name) => EngineHost.objects.Find(o => o.name == name);
+    private static GameObject Part(string name) => MissionScene.Find(name);
     private static bool Shown(string name) => Part(name).activeSelf;
     private bool AdShown => log.ToString().Contains("Ad: rewarded") || log.ToString().Contains("Ad: interstitial");
 
