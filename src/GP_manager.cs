@@ -102,8 +102,8 @@ public class GP_manager : MonoBehaviour
         #endregion
 
         #region PlayerPref Setup
-        PlayerPref.TotalDoller = 77237723;
-        PlayerPref.TotalMedal = 77237723;
+        PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
+        PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         PlayerPref.is_apply_chang = is_apply_change;
         #endregion
 
@@ -163,13 +163,13 @@ public class GP_manager : MonoBehaviour
         if (PlayerPref.isExtraItemPick == true)
         {
             // DefuseBombTime is in minutes and timer is in seconds. For example, with 2 minutes
-            // and timer at 115.4 s, tempt is 4.6 and the label shows "0:05". Clamping with max
+            // and timer at 115.4 s, tempt is 4.6 and the label shows "0:04". Clamping with max
             // tempt floors a negative remainder at 0, so the countdown never shows below zero.
             tempt = ((PlayerPref.DefuseBombTime*60) - timer);
             tempt = Mathf.Clamp(tempt, 0, tempt);
 
             minutes = Mathf.Floor(tempt / 60);
-            seconds = tempt % 60;
+            seconds = Mathf.Floor(tempt % 60);
 
             if (tempt <= 10)
                 GPMain.TxtTime.color = Color.red;
@@ -180,7 +180,7 @@ public class GP_manager : MonoBehaviour
         else
         {
             minutes = Mathf.Floor(timer / 60);
-            seconds = timer % 60;
+            seconds = Mathf.Floor(timer % 60);
         }
 
         GPMain.TxtTime.text = string.Format("{0:0}:{1:00}", minutes, seconds);
@@ -197,7 +197,8 @@ public class GP_manager : MonoBehaviour
     public void Timeover(Vector3 point)
     {
         // The player is damaged, the bars are set to 0 and the explosion plays. GameOver follows
-        // after 1 s of scaled time.
+        // after 1 s of scaled time. Marking the game over stops Update calling this every frame.
+        PlayerPref.IsGameOver = true;
         GameObject.Find("FPS Player").GetComponent<FPSPlayer>().ApplyDamage(200, null, false);
         Health(0);
         WeaponEffectsComponent.ExplosionEffect(point);

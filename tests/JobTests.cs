@@ -12,7 +12,7 @@ using Xunit;
 
 public class JobTests
 {
-    private const int Cash = 77237723;
+    private const int Cash = 500, Medals = 40;
     private readonly StringWriter log = new StringWriter();
     private GP_manager gp;
 
@@ -25,6 +25,8 @@ public class JobTests
     private void Begin()
     {
         MissionScene.Begin();
+        PlayerPrefs.SetInt("TotalDoller", Cash);
+        PlayerPrefs.SetInt("TotalMedal", Medals);
         gp = GameObject.Find("GP_Manager").GetComponent<GP_manager>();
     }
 
@@ -49,7 +51,7 @@ public class JobTests
         EngineHost.Frame();
         Assert.Equal("0/3", gp.GPMain.TxtKill.text);
         Assert.Equal(Cash.ToString(), gp.GPMain.TxtCash.text);
-        Assert.Equal(Cash.ToString(), gp.GPMain.TxtMedal.text);
+        Assert.Equal(Medals.ToString(), gp.GPMain.TxtMedal.text);
         Assert.Equal("03", gp.GPMain.TxtGarnade.text);
         Assert.Equal("00", gp.GPMain.TxtArmor.text);
         Assert.False(Shown("crossHair1"));
@@ -76,7 +78,7 @@ public class JobTests
         Run(10);
         Assert.Equal(0, GameObject.Find("FPS Player").GetComponent<FPSPlayer>().hitPoints);
         Assert.Equal(0, Part("bar_glow").GetComponent<Image>().fillAmount);
-        Assert.Contains("Explosion at (0, 1.6, 0)", log.ToString());
+        Assert.Single(log.ToString().Split('\n'), line => line.Contains("Explosion at (0, 1.6, 0)"));
         Assert.False(Shown("GameOver"));
         Run(1);
         Assert.True(Shown("GameOver"));
