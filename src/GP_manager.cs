@@ -169,7 +169,7 @@ public class GP_manager : MonoBehaviour
             tempt = Mathf.Clamp(tempt, 0, tempt);
 
             minutes = Mathf.Floor(tempt / 60);
-            seconds = Mathf.Floor(tempt % 60);
+            seconds = tempt % 60;
 
             if (tempt <= 10)
                 GPMain.TxtTime.color = Color.red;
@@ -180,10 +180,10 @@ public class GP_manager : MonoBehaviour
         else
         {
             minutes = Mathf.Floor(timer / 60);
-            seconds = Mathf.Floor(timer % 60);
+            seconds = timer % 60;
         }
 
-        GPMain.TxtTime.text = string.Format("{0:0}:{1:00}", minutes, seconds);
+        GPMain.TxtTime.text = string.Format("{0:0}:{1:00}", minutes, Mathf.Floor(seconds));
 
         // Escape is the Android back key. This shows the pause panel and freezes time without
         // calling Pause().
