@@ -84,7 +84,7 @@ public class GP_manager : MonoBehaviour
     public GP_MissionInfo GPMissionInfo;
 
     private WeaponEffects WeaponEffectsComponent;
-    private float armortime = 1f, minutes, seconds, tempt;
+    private float armortime = 1f, minutes, seconds, timeLeft;
     public static float timer;
     private int bulletLeft;
     public AllMissionInfo info;
@@ -163,18 +163,18 @@ public class GP_manager : MonoBehaviour
         if (PlayerPref.isExtraItemPick == true)
         {
             // DefuseBombTime is in minutes and timer is in seconds. For example, with 2 minutes
-            // and timer at 115.4 s, tempt is 4.6 and the label shows "0:04". Clamping with max
-            // tempt floors a negative remainder at 0, so the countdown never shows below zero.
-            tempt = ((PlayerPref.DefuseBombTime*60) - timer);
-            tempt = Mathf.Clamp(tempt, 0, tempt);
+            // and timer at 115.4 s, timeLeft is 4.6 and the label shows "0:04". Clamping with max
+            // timeLeft floors a negative remainder at 0, so the countdown never shows below zero.
+            timeLeft = ((PlayerPref.DefuseBombTime*60) - timer);
+            timeLeft = Mathf.Clamp(timeLeft, 0, timeLeft);
 
-            minutes = Mathf.Floor(tempt / 60);
-            seconds = tempt % 60;
+            minutes = Mathf.Floor(timeLeft / 60);
+            seconds = timeLeft % 60;
 
-            if (tempt <= 10)
+            if (timeLeft <= 10)
                 GPMain.TxtTime.color = Color.red;
 
-            if (tempt <= 0)
+            if (timeLeft <= 0)
                 Timeover(Camera.main.transform.position);
         }
         else
