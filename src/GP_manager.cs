@@ -396,8 +396,8 @@ public class GP_manager : MonoBehaviour
         }
         // Unlocks only move forward. For example, at mission 3 a stored 2 becomes 4, while a
         // stored 6 stays 6. Mission 5 always writes 5.
-        int x = PlayerPrefs.GetInt("Total_unlock_levels");
-        if (x <= PlayerPref.MissionNo)
+        int unlockedLevels = PlayerPrefs.GetInt("Total_unlock_levels");
+        if (unlockedLevels <= PlayerPref.MissionNo)
         {
             PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
         }
@@ -622,24 +622,24 @@ public class GP_manager : MonoBehaviour
     public void NextMission()
     {
         gameObject.GetComponent<Adss>().hide_BannerAds();
-        int x = PlayerPref.MissionNo + 1;
+        int nextMission = PlayerPref.MissionNo + 1;
         // Writes the unlock count without comparing it to the stored value.
         PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
         PlayerPref.IsComeFromMenu = true;
         info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();
-        PlayerPref.LevelNo = x;
-        PlayerPref.MissionNo = x;
+        PlayerPref.LevelNo = nextMission;
+        PlayerPref.MissionNo = nextMission;
         // Missions are numbered from 1 and the info arrays from 0. An AllMissionInfo object must
-        // be in the scene, with arrays holding at least x entries.
-        PlayerPref.MissionTask = info.MissionTask[x - 1];
-        PlayerPref.MissionName = info.MissionName[x - 1];
+        // be in the scene, with arrays holding at least nextMission entries.
+        PlayerPref.MissionTask = info.MissionTask[nextMission - 1];
+        PlayerPref.MissionName = info.MissionName[nextMission - 1];
 
-        PlayerPref.TotalEnemy = info.TotalKillInMission[x - 1];
+        PlayerPref.TotalEnemy = info.TotalKillInMission[nextMission - 1];
         Debug.Log("Totalkillenmies==  " + PlayerPref.TotalEnemy);
         // The complete screen froze time, and Time.timeScale persists across scene loads.
         Time.timeScale = 1f;
-        // Loads build index x, so mission N's scene must sit at build index N.
-        Application.LoadLevel(x);
+        // Loads build index nextMission, so mission N's scene must sit at build index N.
+        Application.LoadLevel(nextMission);
         PlayerPref.IsComeFromMenu = true;
     }
 
