@@ -104,7 +104,7 @@ public class GP_manager : MonoBehaviour
         #region PlayerPref Setup
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
-        PlayerPref.is_apply_chang = is_apply_change;
+        PlayerPref.is_apply_change = is_apply_change;
         #endregion
 
         GPZoom.ZoomSlider.onValueChanged.AddListener((a) => { ValueChangeCheck(); });

@@ -10,7 +10,7 @@ public static class PlayerPref
     public static int ExtraTask_achivement, TotalExtraTask, TotalQuest;
     // In minutes, as GP_MissionInfo.TotalExtraItemTime.
     public static int DefuseBombTime;
-    public static bool is_apply_chang, isExtraItemPick, IsGameOver, IsGamePause, isMinesTextShow, isGarnadeThrough;
+    public static bool is_apply_change, isExtraItemPick, IsGameOver, IsGamePause, isMinesTextShow, isGarnadeThrough;
     public static bool IsPickArmor, IsStartArmor, IsZoom, IsComeFromMenu;
     public static float TotalTimePlayed;
     public static GameObject CurrentGun;

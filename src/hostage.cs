@@ -20,9 +20,9 @@ public class Hostage : MonoBehaviour
 	{
 		 agent = GetComponent<NavMeshAgent> ();
 		anim = GetComponent<Animator> ();
-        // When is_apply_chang is false, no manager is found and the hostage's death never opens
+        // When is_apply_change is false, no manager is found and the hostage's death never opens
         // game over.
-        if (PlayerPref.is_apply_chang)
+        if (PlayerPref.is_apply_change)
         {
             Ob_GPmanaer = GameObject.Find("GP_Manager").GetComponent<GP_manager>();
         }
