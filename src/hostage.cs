@@ -12,7 +12,7 @@ public class Hostage : MonoBehaviour
     public Transform Target, Player;
     private Animator anim;
     private bool isDead;
-    private GP_manager Ob_GPmanaer;
+    private GP_manager Ob_GPmanager;
     private float playerDistance, TargetDistance;
     private string behavior="default";
     private int KillEnemies;
@@ -24,7 +24,7 @@ public class Hostage : MonoBehaviour
         // game over.
         if (PlayerPref.is_apply_change)
         {
-            Ob_GPmanaer = GameObject.Find("GP_Manager").GetComponent<GP_manager>();
+            Ob_GPmanager = GameObject.Find("GP_Manager").GetComponent<GP_manager>();
         }
         anim.SetLayerWeight(1,1f);
 	}
@@ -94,8 +94,8 @@ public class Hostage : MonoBehaviour
 
 	}
 	public void ShowWindowGameover (){
-		if (Ob_GPmanaer != null ){
-			Ob_GPmanaer.GameOver();
+		if (Ob_GPmanager != null ){
+			Ob_GPmanager.GameOver();
 		}
 	}
 }
