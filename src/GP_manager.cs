@@ -624,7 +624,7 @@ public class GP_manager : MonoBehaviour
         gameObject.GetComponent<Adss>().hide_BannerAds();
         int nextMission = PlayerPref.MissionNo + 1;
         // Writes the unlock count without comparing it to the stored value.
-        PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
+        PlayerPrefs.SetInt("Total_unlock_levels", nextMission);
         PlayerPref.IsComeFromMenu = true;
         info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();
         PlayerPref.LevelNo = nextMission;
